@@ -1,0 +1,19 @@
+/*
+ * Component whose Start and Update do nothing.
+ */
+using UnityEngine;
+
+public class ChangeElephant : MonoBehaviour
+{
+		// Use this for initialization
+		void Start ()
+		{
+	
+		}
+	
+		// Update is called once per frame
+		void Update ()
+		{
+	
+		}
+}

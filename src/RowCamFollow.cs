@@ -1,0 +1,17 @@
+/*
+ * Every frame, places the main camera 5.2 units left of the boat, level with it, at z -10.
+ */
+using UnityEngine;
+
+public class RowCamFollow : MonoBehaviour {
+    public GameObject Boat;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        Camera.main.transform.position = new Vector3(Boat.transform.position.x - 5.2f, Boat.transform.position.y, -10);
+	}
+}
