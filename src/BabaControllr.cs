@@ -127,9 +127,9 @@ public class BabaControllr : MonoBehaviour {
 		}
 		if (CurrentTime > 33 && CurrentTime < 36f) {
 			t2 += Time.deltaTime;
-			// Speed / t2 stays above 1 in this 3 s window, so both SmoothSteps are clamped and the
-			// size is 7 on every frame.
-			float b2 = Speed / t2;
+			// As in the zoom at 20, the first frame sets the size near 6.58, and it eases back to 7
+			// once t2 is near 1.95 s.
+			float b2 = t2 / Speed;
 			Camera.main.orthographicSize = Mathf.SmoothStep(3, 7, Mathf.SmoothStep(0.8f,12, b2));
 		}
 		if (CurrentTime > 45.20 && CurrentTime < 47.5f) {

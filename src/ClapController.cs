@@ -213,8 +213,8 @@ public class ClapController : MonoBehaviour {
 		}if (CurrentTime > 65 && CurrentTime < 65.5) {
 			Alien.transform.position = new Vector3 (0.25f, Alien.transform.position.y, Alien.transform.position.z);
 		}
-		// Both tests are lower bounds, so these states play on every frame after 69.
-		if (CurrentTime > 68 && CurrentTime>69) {
+		// The faces show from 68 to 69.
+		if (CurrentTime > 68 && CurrentTime<69) {
 			Boy.GetComponent<Animator> ().Play ("BFaceShow");
 			Girl.GetComponent<Animator> ().Play ("GFaceShow");
 		}

@@ -186,7 +186,7 @@ public class McdonaldsController : MonoBehaviour {
                   if (CurrentTime > 53 && CurrentTime < 57)
         {
             t2 = t2 + Time.deltaTime;
-            Camera.main.orthographicSize = Mathf.SmoothStep(7, 3, Mathf.SmoothStep(0.8f, 12, Speed / t2));
+            Camera.main.orthographicSize = Mathf.SmoothStep(7, 3, Mathf.SmoothStep(0.8f, 12, t2 / Speed));
 
         }
 
