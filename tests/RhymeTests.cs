@@ -310,7 +310,7 @@ public class RhymeTests {
 		MonoBehaviour rhyme = Begin (script);
 		int ads = admobdemo.instance.interstitialsShown;
 		for (int pause = 1; pause <= 4; pause++) {
-			To (rhyme, pause * 5);
+			To (rhyme, end / 5 * pause);
 			Click (rhyme, "OnPauseClicked");
 			Assert.Equal (ads + pause / 2, admobdemo.instance.interstitialsShown);
 			float paused = CurrentTime (rhyme);
