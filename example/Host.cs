@@ -83,7 +83,6 @@ public static class Host {
 
 	public static int Main (string[] args) {
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-		int frame = 0;
 		MonoBehaviour script = null;
 		Engine.log = message => {
 			FieldInfo current = script == null ? null : script.GetType ().GetField ("CurrentTime");
@@ -113,7 +112,7 @@ public static class Host {
 			Console.Error.WriteLine (Usage);
 			return 2;
 		}
-		for (; frame < Math.Round (stop / FrameSeconds) && Application.levelAsked == null; frame++) {
+		for (int frame = 0; frame < Math.Round (stop / FrameSeconds) && Application.levelAsked == null; frame++) {
 			foreach (KeyValuePair<int, Action> e in events.Where (e => e.Key == frame))
 				e.Value ();
 			Engine.Frame (FrameSeconds);
