@@ -48,7 +48,7 @@ public class BabaControllr : MonoBehaviour {
 	}	
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKey (KeyCode.Escape) && GameOvrPanel.activeSelf == false) {
+		if (Input.GetKeyDown (KeyCode.Escape) && GameOvrPanel.activeSelf == false) {
 			OnPauseClicked ();
 		}
 		// Time.deltaTime is 0 while Time.timeScale is 0, so pausing freezes the whole timeline.

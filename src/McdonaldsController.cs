@@ -67,7 +67,7 @@ public class McdonaldsController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        if (Input.GetKey(KeyCode.Escape) && !GameOvrPanel.activeSelf)
+        if (Input.GetKeyDown(KeyCode.Escape) && !GameOvrPanel.activeSelf)
         {
             OnPauseClicked();
         }

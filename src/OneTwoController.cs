@@ -75,7 +75,7 @@ public class OneTwoController : MonoBehaviour {
         
         // Escape acts as pause, except once the end panel is up, so the pause panel never replaces
         // the end state.
-        if (Input.GetKey(KeyCode.Escape) && !GameOvrPanel.activeSelf)
+        if (Input.GetKeyDown(KeyCode.Escape) && !GameOvrPanel.activeSelf)
         {
             OnPauseClicked();
         }

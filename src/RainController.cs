@@ -36,7 +36,7 @@ public class RainController : MonoBehaviour {
     // Update is called once per frame
     void Update () 
     {
-        if (Input.GetKey (KeyCode.Escape)) 
+        if (Input.GetKeyDown (KeyCode.Escape)) 
         {
             if (!GameOvrPanel.activeSelf) 
             {

@@ -34,7 +34,7 @@ public class TwinkleController : MonoBehaviour
 
   private void Update()
   {
-    if (Input.GetKey(KeyCode.Escape) && !GameOvrPanel.activeSelf)
+    if (Input.GetKeyDown(KeyCode.Escape) && !GameOvrPanel.activeSelf)
         {
             OnPauseClicked();
         }

@@ -70,7 +70,7 @@ public class WheelBusController : MonoBehaviour
   {
 
     // Escape is ignored once the end panel shows.
-    if ((Input.GetKey(KeyCode.Escape)) && !GameOvrPanel.activeSelf)
+    if ((Input.GetKeyDown(KeyCode.Escape)) && !GameOvrPanel.activeSelf)
     {
         OnPauseClicked();
     }

@@ -254,9 +254,6 @@ namespace UnityEngine {
 		// The host holds a key by adding it here; GetKeyDown is true in the first frame it is held.
 		public static List<KeyCode> held = new List<KeyCode> ();
 		internal static List<KeyCode> heldBefore = new List<KeyCode> ();
-		public static bool GetKey (KeyCode key) {
-			return held.Contains (key);
-		}
 		public static bool GetKeyDown (KeyCode key) {
 			return held.Contains (key) && !heldBefore.Contains (key);
 		}

@@ -32,10 +32,13 @@ static class Play {
 	public static void Click (MonoBehaviour script, string button) {
 		script.GetType ().GetMethod (button).Invoke (script, null);
 	}
+	// Holds Escape for a few frames, as a player's press does.
 	public static void PressEscape () {
-		Input.held.Add (KeyCode.Escape);
-		Engine.Frame (Host.FrameSeconds);
-		Input.held.Clear ();
+		for (int frame = 0; frame < 4; frame++) {
+			Input.held.Add (KeyCode.Escape);
+			Engine.Frame (Host.FrameSeconds);
+			Input.held.Clear ();
+		}
 	}
 	public static GameObject Get (string name) {
 		return Engine.objects.First (o => o.name == name);

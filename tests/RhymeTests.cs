@@ -273,7 +273,9 @@ public class RhymeTests {
 	public void PanelButtonsWork (string script, object replay, object next, object home) {
 		MonoBehaviour rhyme = Begin (script);
 		To (rhyme, 5);
+		int ads = admobdemo.instance.interstitialsShown;
 		PressEscape ();
+		Assert.Equal (ads, admobdemo.instance.interstitialsShown);
 		Assert.False (AudioPlaying ());
 		PanelsShow (false, true, false);
 		Assert.Equal (0, Time.timeScale);
@@ -286,7 +288,7 @@ public class RhymeTests {
 		Click (rhyme, "OnNextButton");
 		Assert.Equal (next, Application.levelAsked);
 		Click (rhyme, "OnPauseClicked");
-		int ads = admobdemo.instance.interstitialsShown;
+		ads = admobdemo.instance.interstitialsShown;
 		Click (rhyme, "OnHomeClicked");
 		Assert.Equal (ads + 1, admobdemo.instance.interstitialsShown);
 		Assert.Equal (home, Application.levelAsked);
