@@ -75,10 +75,12 @@ public class JacknJillController : MonoBehaviour {
 		// Stream grows about 0.37 per second and is cut back from 1 to 0.8, so it pulses roughly
 		// every 0.54 s.
 		Stream.transform.localScale+=new Vector3(1.3f, 1.3f, 1.3f)*Time.deltaTime/3.5f;
-		// FireWork1 grows 2 per second, taking 0.5 s to go from 0.5 to 1.5; FireWork2 grows 1 per
-		// second, taking 0.4 s to go from 0.1 to 0.5.
-		FireWork1.transform.localScale+=new Vector3(1.0f, 1f, 1f)*Time.deltaTime*2f;
-		FireWork2.transform.localScale+=new Vector3(.5f, .5f, .5f)*Time.deltaTime*2f;
+		// While shown, FireWork1 grows 2 per second, taking 0.5 s to go from 0.5 to 1.5; FireWork2
+		// grows 1 per second, taking 0.4 s to go from 0.1 to 0.5.
+		if (FireWork1.activeSelf)
+			FireWork1.transform.localScale+=new Vector3(1.0f, 1f, 1f)*Time.deltaTime*2f;
+		if (FireWork2.activeSelf)
+			FireWork2.transform.localScale+=new Vector3(.5f, .5f, .5f)*Time.deltaTime*2f;
 		SpriteRenderer Fwc=FireWork1.GetComponent<SpriteRenderer>();
 
 
