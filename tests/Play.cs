@@ -32,13 +32,11 @@ static class Play {
 	public static void Click (MonoBehaviour script, string button) {
 		script.GetType ().GetMethod (button).Invoke (script, null);
 	}
-	// Holds Escape for a few frames, as a player's press does.
+	// Holds Escape for 0.1 s, a few frames, as a player's press does.
 	public static void PressEscape () {
-		for (int frame = 0; frame < 4; frame++) {
-			Input.held.Add (KeyCode.Escape);
-			Engine.Frame (Host.FrameSeconds);
-			Input.held.Clear ();
-		}
+		Input.held.Add (KeyCode.Escape);
+		Frames (0.1f);
+		Input.held.Clear ();
 	}
 	public static GameObject Get (string name) {
 		return Engine.objects.First (o => o.name == name);
