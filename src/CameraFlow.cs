@@ -38,16 +38,16 @@ public class CameraFlow : MonoBehaviour
 				// Story time starts 1.5 s ahead, so the opening zoom below runs only during the
 				// first 3.9 s of play.
 				CurrentTime = TotalTime + timeDiffrence;
-								float targetY = targetObject.transform.position.x;
-								float newposotionX = targetObject.transform.position.y;
+								float targetX = targetObject.transform.position.x;
+								float targetY = targetObject.transform.position.y;
 				Vector3 newposotion = transform.position;
 				// && binds before ||, so the follow windows are 31.5 to 49, 69.5 to 88.65, and
 				// everything after 103.5.
 				if (CurrentTime > 31.5 && CurrentTime < 49 || (CurrentTime > 69.5 && CurrentTime < 88.65f) || CurrentTime > 103.5) {
-						targetY = targetObject.transform.position.x;
-						newposotionX = targetObject.transform.position.y;
+						targetX = targetObject.transform.position.x;
+						targetY = targetObject.transform.position.y;
 						newposotion = transform.position;
-						newposotion.x = targetY;
+						newposotion.x = targetX;
 						transform.position = newposotion;
 				}
 				if (CurrentTime < 5.4f) {
