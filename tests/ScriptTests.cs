@@ -108,21 +108,14 @@ public class ScriptTests {
 	}
 
 	[Fact]
-	public void CollisionDetectorLogsABallCollision () {
-		MonoBehaviour detector = Begin ("CollisionDetector");
-		List<string> logged = new List<string> ();
-		Engine.log = logged.Add;
-		Host.Collide (detector, "ball");
-		Assert.Equal (new[] { "Ball collided...." }, logged);
-	}
-
-	[Fact]
-	public void CollisionDetectorLogsNothingForAnotherName () {
+	public void CollisionDetectorLogsOnlyABallCollision () {
 		MonoBehaviour detector = Begin ("CollisionDetector");
 		List<string> logged = new List<string> ();
 		Engine.log = logged.Add;
 		Host.Collide (detector, "Ball");
 		Host.Collide (detector, "wall");
 		Assert.Empty (logged);
+		Host.Collide (detector, "ball");
+		Assert.Equal (new[] { "Ball collided...." }, logged);
 	}
 }
